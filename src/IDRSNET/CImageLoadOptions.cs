@@ -1,0 +1,33 @@
+using IDRS;
+using System;
+
+namespace IDRSNET {
+    public partial class CImageLoadOptions : IDisposable {
+        /// <summary>
+        /// KeepAlive stops the finalizer from freeing the native object while the native call is
+        /// still running.
+        /// </summary>
+        public unsafe FileFormat Format {
+            get {
+                FileFormat result;
+                try {
+                    result = (FileFormat)Module1.cfs(m_objImageLoadOptions);
+                } finally {
+                    GC.KeepAlive(this);
+                }
+                return result;
+            }
+        }
+
+        protected unsafe CImageLoadOptions() {
+            m_objImageLoadOptions = null;
+        }
+
+        public void Dispose() {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        internal unsafe IDRS.CImageLoadOptions* m_objImageLoadOptions;
+    }
+}

@@ -1,0 +1,27 @@
+using IDRS;
+using System;
+
+namespace IDRSNET {
+    public abstract partial class CImageOptions : IDisposable {
+        FileFormat Format {
+            get {
+                return m_FileFormat;
+            }
+
+            set {
+                m_FileFormat = value;
+            }
+        }
+
+        public CImageOptions() {
+        }
+
+        public void Dispose() {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        internal FileFormat m_FileFormat;
+        internal unsafe IDRS.CImageOptions* m_objImageOptions;
+    }
+}

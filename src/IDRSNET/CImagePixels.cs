@@ -1,0 +1,85 @@
+using IDRS;
+using Microsoft.VisualC;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace IDRSNET {
+    public partial class CImagePixels : IDisposable {
+        /// <summary>
+        /// KeepAlive keeps this object reachable until the native read returns.
+        /// </summary>
+        public unsafe ColorMode ColorMode {
+            get {
+                ColorMode result;
+                try {
+                    result = (ColorMode)Module1.cfm(m_pImagePixels);
+                } finally {
+                    GC.KeepAlive(this);
+                }
+                return result;
+            }
+        }
+
+        public unsafe CImagePixels() {
+            m_pImagePixels = null;
+            m_pUnmanagedDataCopy = null;
+        }
+
+        private void ReleaseResources() {
+            dhg();
+        }
+
+        /// <summary>
+        /// Fills the caller's native struct in place and returns the same pointer.
+        /// </summary>
+        private unsafe IDRS.IDRS_IMAGE_SIZE* ConvertToIdrsImageSize(IDRS.IDRS_IMAGE_SIZE* t, CIDRSImageSize argImageSize) {
+            *(int*)t = (int)argImageSize.Width;
+            *(int*)((byte*)t + 4) = (int)argImageSize.Height;
+            *(int*)((byte*)t + 8) = (int)argImageSize.ByteWidth;
+            *(int*)((byte*)t + 12) = (int)argImageSize.ImageSize;
+            return t;
+        }
+
+        /// <summary>
+        /// Copies into native memory from Module1.@new; the caller owns the result and an empty
+        /// array still allocates. A null array throws.
+        /// </summary>
+        private unsafe byte* ConvertToByteBuffer(byte[] xPixels) {
+            int num;
+            int num2 = xPixels.Length;
+            byte* ptr = (byte*)Module1.@new((uint)num2);
+            num = 0;
+            if (0 < num2) {
+                do {
+                    *(ptr + num) = xPixels[num];
+                    num = num + 1;
+                }
+                while (num < num2);
+            }
+            return ptr;
+        }
+
+        /// <summary>
+        /// Both the disposing and finalizer paths end in dhg(), so native memory is freed either
+        /// way.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                ReleaseResources();
+            } else {
+                dhg();
+            }
+        }
+
+        public void Dispose() {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        internal unsafe IDRS.CImagePixels* m_pImagePixels;
+
+        internal unsafe byte* m_pUnmanagedDataCopy;
+    }
+}

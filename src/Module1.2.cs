@@ -1,0 +1,205 @@
+using IDRS;
+using Microsoft.VisualC;
+using System;
+using System.Runtime.CompilerServices;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Versioning;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Pointers in the exit list are stored encoded and must be decoded with this before being
+	/// dereferenced.
+	/// </summary>
+	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SuppressUnmanagedCodeSecurity]
+	[SecurityCritical]
+	public static extern unsafe void* DecodePointer(void* Ptr);
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+	[SecurityCritical]
+	public static extern unsafe void* EncodePointer(void* Ptr);
+
+    /// <summary>
+    /// Appends func to an encoded exit list, growing the buffer when full. Returns 0 when the entry
+    /// was stored, and -1 for a null func, when cdh() does not return true, or when memory runs
+    /// out.
+    /// </summary>
+    [SecurityCritical]
+	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e,
+		delegate*<void>** __ponexitbegin_e)
+	{
+		bool flag = true;
+		delegate*<void>* ptr;
+		delegate*<void>* ptr2;
+		uint num;
+		uint num2;
+		int num3;
+		delegate*<void> addedEntry = null;
+		if (func == null)
+		{
+			return -1;
+		}
+		if (cdh() == flag)
+		{
+			try
+			{
+				try
+				{
+					ptr2 = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					ptr = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					// Byte distance between list start and end; each slot is 4 bytes, so num3 >> 2
+					// is the number of entries in use.
+					num3 = (int)((byte*)ptr - (byte*)ptr2);
+					// The list is full when the used count reaches capacity. With a capacity of 0
+					// the unsigned subtraction wraps to uint.MaxValue, so no growth happens.
+					if (*__pexit_list_size - 1U < (uint)(num3 >> 2))
+					{
+						try
+						{
+							// Grows the byte size by at most 2048 bytes. For example, 32 slots is
+							// 128 bytes and becomes 256 bytes; 1000 slots is 4000 bytes and
+							// becomes 6048.
+							num = *__pexit_list_size * 4;
+							if (num < 2048U)
+							{
+								num2 = num;
+							}
+							else
+							{
+								num2 = 2048U;
+							}
+							// Reallocation may move the block, so the end pointer is rebuilt from
+							// the saved byte offset rather than reused.
+							IntPtr cb = new IntPtr((int)(num + num2));
+							IntPtr pv = new IntPtr((void*)ptr2);
+							void* pointer = Marshal.ReAllocHGlobal(pv, cb).ToPointer();
+							ptr = (delegate*<void>*)((byte*)pointer + num3);
+							ptr2 = (delegate*<void>*)pointer;
+							// Slot capacity grows by the same amount as the byte size: at most 512
+							// slots, which is 2048 bytes divided by 4.
+							num = *__pexit_list_size;
+							if (512U < num)
+							{
+								num2 = 512U;
+							}
+							else
+							{
+								num2 = num;
+							}
+							*__pexit_list_size = num + num2;
+						}
+						catch (OutOfMemoryException)
+						{
+							// When the larger growth fails, a smaller step is tried: the new size
+							// is 8 bytes beyond the current size, while the recorded capacity
+							// grows by 4 slots.
+							IntPtr cb2 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+							IntPtr pv2 = new IntPtr((void*)ptr2);
+							void* pointer2 = Marshal.ReAllocHGlobal(pv2, cb2).ToPointer();
+							ptr = (delegate*<void>*)((byte*)pointer2 + ((byte*)ptr - (byte*)ptr2));
+							ptr2 = (delegate*<void>*)pointer2;
+							*__pexit_list_size = *__pexit_list_size + 4;
+						}
+					}
+					*ptr = func;
+					// Advances by one 4-byte slot, which assumes pointers are 32 bits wide.
+					ptr = (delegate*<void>*)((byte*)ptr + 4);
+					addedEntry = func;
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)ptr2);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer((void*)ptr);
+				}
+				catch (OutOfMemoryException)
+				{
+				}
+			}
+			finally
+			{
+				// cdi() runs on every path, including out-of-memory, so whatever cdh() began is
+				// always ended.
+				cdi();
+			}
+			if (addedEntry != null)
+			{
+				return 0;
+			}
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// Allocates 128 bytes, which holds 32 slots of 4 bytes, and stores the pointer encoded, with
+	/// begin equal to end for an empty list. Returns 1 only when cdj() returns true.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		if (cdj() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			bsr = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			bss = bsr;
+			bsq = 32u;
+			result = 1;
+		}
+		return result;
+	}
+
+    /// <summary>
+    /// Same setup as _initatexit_m for the app-domain list, but it returns 1 even when cdj() does
+    /// not return true and nothing is allocated.
+    /// </summary>
+    [SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (cdj() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle cdl()
+	{
+		return typeof(b.ThisModule).Module.ModuleHandle;
+	}
+
+    /// <summary>
+    /// Treats the pointer value as a metadata method token, resolves it in this module and returns
+    /// its native entry point.
+    /// </summary>
+    [SecurityCritical]
+	[DebuggerStepThrough]
+	internal unsafe static delegate*<void*> cdm(delegate*<void*> methodToken)
+	{
+		ModuleHandle moduleHandle = cdl();
+		RuntimeMethodHandle methodHandle = moduleHandle.ResolveMethodHandle((int)(void*)methodToken);
+		IntPtr functionPointer = methodHandle.GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+    [FixedAddressValueType]
+    internal static uint __exit_list_size_app_domain;
+}
