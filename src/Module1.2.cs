@@ -9,6 +9,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Versioning;
+using System.Threading;
 
 internal partial class Module1
 {
@@ -34,12 +35,12 @@ internal partial class Module1
     /// out.
     /// </summary>
     [SecurityCritical]
-	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e,
-		delegate*<void>** __ponexitbegin_e)
+	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e,
+		void*** __ponexitbegin_e)
 	{
 		bool flag = true;
-		delegate*<void>* ptr;
-		delegate*<void>* ptr2;
+		void** ptr;
+		void** ptr2;
 		uint num;
 		uint num2;
 		int num3;
@@ -54,8 +55,8 @@ internal partial class Module1
 			{
 				try
 				{
-					ptr2 = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-					ptr = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					ptr2 = (void**)DecodePointer(*__ponexitbegin_e);
+					ptr = (void**)DecodePointer(*__ponexitend_e);
 					// Byte distance between list start and end; each slot is 4 bytes, so num3 >> 2
 					// is the number of entries in use.
 					num3 = (int)((byte*)ptr - (byte*)ptr2);
@@ -82,8 +83,8 @@ internal partial class Module1
 							IntPtr cb = new IntPtr((int)(num + num2));
 							IntPtr pv = new IntPtr((void*)ptr2);
 							void* pointer = Marshal.ReAllocHGlobal(pv, cb).ToPointer();
-							ptr = (delegate*<void>*)((byte*)pointer + num3);
-							ptr2 = (delegate*<void>*)pointer;
+							ptr = (void**)((byte*)pointer + num3);
+							ptr2 = (void**)pointer;
 							// Slot capacity grows by the same amount as the byte size: at most 512
 							// slots, which is 2048 bytes divided by 4.
 							num = *__pexit_list_size;
@@ -105,17 +106,17 @@ internal partial class Module1
 							IntPtr cb2 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
 							IntPtr pv2 = new IntPtr((void*)ptr2);
 							void* pointer2 = Marshal.ReAllocHGlobal(pv2, cb2).ToPointer();
-							ptr = (delegate*<void>*)((byte*)pointer2 + ((byte*)ptr - (byte*)ptr2));
-							ptr2 = (delegate*<void>*)pointer2;
+							ptr = (void**)((byte*)pointer2 + ((byte*)ptr - (byte*)ptr2));
+							ptr2 = (void**)pointer2;
 							*__pexit_list_size = *__pexit_list_size + 4;
 						}
 					}
 					*ptr = func;
 					// Advances by one 4-byte slot, which assumes pointers are 32 bits wide.
-					ptr = (delegate*<void>*)((byte*)ptr + 4);
+					ptr = (void**)((byte*)ptr + 4);
 					addedEntry = func;
-					*__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)ptr2);
-					*__ponexitend_e = (delegate*<void>*)EncodePointer((void*)ptr);
+					*__ponexitbegin_e = (void**)EncodePointer((void*)ptr2);
+					*__ponexitend_e = (void**)EncodePointer((void*)ptr);
 				}
 				catch (OutOfMemoryException)
 				{
@@ -148,7 +149,7 @@ internal partial class Module1
 		if (cdj() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			bsr = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			bsr = (void**)EncodePointer(intPtr.ToPointer());
 			bss = bsr;
 			bsq = 32u;
 			result = 1;
@@ -168,7 +169,7 @@ internal partial class Module1
 		if (cdj() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -196,10 +197,54 @@ internal partial class Module1
 	}
 
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    internal static unsafe void** __onexitbegin_app_domain;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    internal static unsafe void** __onexitend_app_domain;
 
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
+
+	// The process list, beside the app-domain one: its begin and end, stored encoded, and its size
+	// in slots.
+	[FixedAddressValueType]
+	internal static unsafe void** bsr;
+	[FixedAddressValueType]
+	internal static unsafe void** bss;
+	[FixedAddressValueType]
+	internal static uint bsq;
+
+	private static object __global_lock;
+
+	/// <summary>
+	/// Makes the lock that guards the exit lists, once, and returns true when it is there.
+	/// </summary>
+	internal static bool cdj()
+	{
+		Interlocked.CompareExchange(ref __global_lock, new object(), null);
+		return true;
+	}
+
+	/// <summary>
+	/// Takes the lock made by cdj() and returns true once it is held; cdi() lets it go.
+	/// </summary>
+	internal static bool cdh()
+	{
+		Monitor.Enter(__global_lock);
+		return true;
+	}
+
+	internal static void cdi()
+	{
+		Monitor.Exit(__global_lock);
+	}
+}
+
+/// <summary>
+/// Its ThisModule marks this module for cdl().
+/// </summary>
+internal class b
+{
+	internal class ThisModule
+	{
+	}
 }

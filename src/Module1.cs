@@ -5,10 +5,72 @@ using IDRSNET;
 
 internal partial class Module1
 {
-	[DllImport("", EntryPoint = "Ansi2Int", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* p0);
+
+	[DllImport("msvcrt.dll", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* @new(nuint p0);
+
+	// The native engine's accessors; its library is 'engine'.
+
+	[DllImport("engine", EntryPoint = "BarcodeResultGetConfidenceLevel", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe byte chn(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultSetConfidenceLevel", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void cho(global::IDRS.CBarcodeResult* p0, byte p1);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultGetBarcodeType", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe global::IDRS.IDRS_BARCODE_TYPE chp(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultSetBarcodeType", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void chq(global::IDRS.CBarcodeResult* p0, global::IDRS.IDRS_BARCODE_TYPE p1);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultGetCustomBarcodeType", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe uint chr(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultSetCustomBarcodeType", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void chs(global::IDRS.CBarcodeResult* p0, uint p1);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultGetOrientation", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe uint cht(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultGetBarcodeEngineUniqueIdentifier", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe uint chw(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultSetBarcodeEngineUniqueIdentifier", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void chx(global::IDRS.CBarcodeResult* p0, uint p1);
+
+	[DllImport("engine", EntryPoint = "ImageLoadOptionsGetFormat", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int cfs(global::IDRS.CImageLoadOptions* p0);
+
+	[DllImport("engine", EntryPoint = "ImagePixelsGetColorMode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int cfm(global::IDRS.CImagePixels* p0);
 
 	/// <summary>
 	/// Stores a normal (not pinned) GCHandle to the delegate in the first four bytes of the native
@@ -914,6 +976,14 @@ internal partial class Module1
 		global::System.IntPtr intPtr = new global::System.IntPtr(*(int*)root);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)intPtr;
 		return (ILineReader)gCHandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal unsafe static ILogger GetLogger(LoggerRoot* root)
+	{
+		global::System.IntPtr intPtr = new global::System.IntPtr(*(int*)root);
+		global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)intPtr;
+		return (ILogger)gCHandle.Target;
 	}
 
 	/// <summary>

@@ -99,6 +99,20 @@ namespace IDRSNET
             GC.SuppressFinalize(this);
         }
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (m_pUnmanagedObject != null)
+            {
+                Module1.delete(m_pUnmanagedObject);
+                m_pUnmanagedObject = null;
+            }
+        }
+
+        ~CBarcodeResult()
+        {
+            Dispose(false);
+        }
+
         internal unsafe IDRS.CBarcodeResult* m_pUnmanagedObject;
     }
 }

@@ -16,6 +16,20 @@ namespace IDRSNET
             GC.SuppressFinalize(this);
         }
 
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (m_pUnmanagedObject != null)
+            {
+                Module1.delete(m_pUnmanagedObject);
+                m_pUnmanagedObject = null;
+            }
+        }
+
+        ~CBarcodeResultSet()
+        {
+            Dispose(false);
+        }
+
         internal unsafe IDRS.CBarcodeResultSet* m_pUnmanagedObject;
     }
 }

@@ -28,5 +28,24 @@ namespace IDRSNET {
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// Releases the logger helper, its root first, then the native engine.
+        /// </summary>
+        private unsafe void dhi() {
+            if (m_pLoggerHelper != null) {
+                Module1.DestroyLoggerRoot((LoggerRoot*)((byte*)m_pLoggerHelper + 4));
+                Module1.delete(m_pLoggerHelper);
+                m_pLoggerHelper = null;
+            }
+            if (m_pCIDRS != null) {
+                Module1.delete(m_pCIDRS);
+                m_pCIDRS = null;
+            }
+        }
+
+        ~CIDRS() {
+            Dispose(false);
+        }
     }
 }

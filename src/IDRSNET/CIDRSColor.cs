@@ -52,7 +52,7 @@ namespace IDRSNET
 		}
 
 		/// <summary>
-		/// Compares only the three channels and has no matching GetHashCode override.
+		/// Compares only the three channels.
 		/// </summary>
 		public override bool Equals(object argOther)
 		{
@@ -67,6 +67,11 @@ namespace IDRSNET
 				result = false;
 			}
 			return result;
+		}
+
+		public override int GetHashCode()
+		{
+			return (m_bRed << 16) | (m_bGreen << 8) | m_bBlue;
 		}
 
 		public byte Blue

@@ -96,8 +96,7 @@ namespace IDRSNET
 		}
 
         /// <summary>
-        /// Assignment leaves the existing inner exception unchanged when the source has none, so an
-        /// old inner error can survive the assignment.
+        /// The inner chain becomes a deep copy of the source's, or none when the source has none.
         /// </summary>
         [SpecialName]
 		public CIDRSException op_Assign(CIDRSException argIDRSExceptionToAssign)
@@ -110,6 +109,10 @@ namespace IDRSNET
 				if (argIDRSExceptionToAssign.m_pobjIDRSExceptionInner != null)
 				{
 					m_pobjIDRSExceptionInner = new CIDRSException(argIDRSExceptionToAssign.m_pobjIDRSExceptionInner);
+				}
+				else
+				{
+					m_pobjIDRSExceptionInner = null;
 				}
 			}
 			return this;

@@ -48,6 +48,10 @@ namespace IDRSNET {
             return result;
         }
 
+        public override int GetHashCode() {
+            return (int)(((m_uiWidth * 31 + m_uiHeight) * 31 + m_uiByteWidth) * 31 + m_uiImageSize);
+        }
+
         public uint Width {
             get {
                 return m_uiWidth;

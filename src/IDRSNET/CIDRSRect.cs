@@ -76,10 +76,6 @@ namespace IDRSNET
 			return this;
 		}
 
-		/// <summary>
-		/// Overrides Equals without GetHashCode, so hash-based collections do not treat equal
-		/// rectangles as the same key.
-		/// </summary>
 		public override bool Equals(object argOther)
 		{
 			bool result;
@@ -93,6 +89,11 @@ namespace IDRSNET
 				result = false;
 			}
 			return result;
+		}
+
+		public override int GetHashCode()
+		{
+			return ((m_iTop * 31 + m_iLeft) * 31 + m_iBottom) * 31 + m_iRight;
 		}
 
 		public int Top

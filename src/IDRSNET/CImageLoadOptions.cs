@@ -28,6 +28,17 @@ namespace IDRSNET {
             GC.SuppressFinalize(this);
         }
 
+        protected virtual unsafe void Dispose(bool disposing) {
+            if (m_objImageLoadOptions != null) {
+                Module1.delete(m_objImageLoadOptions);
+                m_objImageLoadOptions = null;
+            }
+        }
+
+        ~CImageLoadOptions() {
+            Dispose(false);
+        }
+
         internal unsafe IDRS.CImageLoadOptions* m_objImageLoadOptions;
     }
 }

@@ -21,6 +21,17 @@ namespace IDRSNET {
             GC.SuppressFinalize(this);
         }
 
+        protected virtual unsafe void Dispose(bool disposing) {
+            if (m_objImageOptions != null) {
+                Module1.delete(m_objImageOptions);
+                m_objImageOptions = null;
+            }
+        }
+
+        ~CImageOptions() {
+            Dispose(false);
+        }
+
         internal FileFormat m_FileFormat;
         internal unsafe IDRS.CImageOptions* m_objImageOptions;
     }

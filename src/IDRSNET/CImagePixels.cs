@@ -78,6 +78,21 @@ namespace IDRSNET {
             GC.SuppressFinalize(this);
         }
 
+        private unsafe void dhg() {
+            if (m_pImagePixels != null) {
+                Module1.delete(m_pImagePixels);
+                m_pImagePixels = null;
+            }
+            if (m_pUnmanagedDataCopy != null) {
+                Module1.delete(m_pUnmanagedDataCopy);
+                m_pUnmanagedDataCopy = null;
+            }
+        }
+
+        ~CImagePixels() {
+            Dispose(false);
+        }
+
         internal unsafe IDRS.CImagePixels* m_pImagePixels;
 
         internal unsafe byte* m_pUnmanagedDataCopy;
