@@ -15,7 +15,22 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* @new(nuint p0);
 
-	// The native engine's accessors; its library is 'engine'.
+	// The native engine's constructors and accessors; its library is 'engine'.
+
+	[DllImport("engine", EntryPoint = "NewBarcodeResult", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe global::IDRS.CBarcodeResult* NewBarcodeResult();
+
+	[DllImport("engine", EntryPoint = "NewImagePixels", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe global::IDRS.CImagePixels* NewImagePixels(int p0, global::IDRS.IDRS_IMAGE_SIZE* p1, byte* p2);
+
+	[DllImport("engine", EntryPoint = "NewImageLoadOptions", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe global::IDRS.CImageLoadOptions* NewImageLoadOptions(int p0);
 
 	[DllImport("engine", EntryPoint = "BarcodeResultGetConfidenceLevel", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -51,6 +66,11 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint cht(global::IDRS.CBarcodeResult* p0);
+
+	[DllImport("engine", EntryPoint = "BarcodeResultSetOrientation", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void chu(global::IDRS.CBarcodeResult* p0, uint p1);
 
 	[DllImport("engine", EntryPoint = "BarcodeResultGetBarcodeEngineUniqueIdentifier", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -75,9 +75,9 @@ namespace IDRSNET
                 }
                 return eBarcodeDirection;
             }
-            // The setter discards the value, so Orientation is effectively read-only.
             set
             {
+                Module1.chu(m_pUnmanagedObject, ConversionUtils.ConvertToIdrsOrientation(value));
             }
         }
 
@@ -91,6 +91,11 @@ namespace IDRSNET
             {
                 Module1.chx(m_pUnmanagedObject, value);
             }
+        }
+
+        public unsafe CBarcodeResult()
+        {
+            m_pUnmanagedObject = Module1.NewBarcodeResult();
         }
 
         public void Dispose()

@@ -23,6 +23,10 @@ namespace IDRSNET {
             m_objImageLoadOptions = null;
         }
 
+        protected unsafe CImageLoadOptions(FileFormat argFormat) {
+            m_objImageLoadOptions = Module1.NewImageLoadOptions((int)argFormat);
+        }
+
         public void Dispose() {
             Dispose(true);
             GC.SuppressFinalize(this);

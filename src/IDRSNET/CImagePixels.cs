@@ -26,6 +26,15 @@ namespace IDRSNET {
             m_pUnmanagedDataCopy = null;
         }
 
+        /// <summary>
+        /// Copies the bytes to native memory and makes the native pixels over that copy.
+        /// </summary>
+        public unsafe CImagePixels(ColorMode argColorMode, CIDRSImageSize argImageSize, byte[] xPixels) {
+            IDRS.IDRS_IMAGE_SIZE idrsImageSize;
+            m_pUnmanagedDataCopy = ConvertToByteBuffer(xPixels);
+            m_pImagePixels = Module1.NewImagePixels((int)argColorMode, ConvertToIdrsImageSize(&idrsImageSize, argImageSize), m_pUnmanagedDataCopy);
+        }
+
         private void ReleaseResources() {
             dhg();
         }

@@ -30,7 +30,6 @@ namespace IDRSNET
 
 	public enum FileFormat
 	{
-		Tiff
 	}
 
 	public enum ColorMode
