@@ -990,6 +990,23 @@ internal partial class Module1
 		}
 	}
 
+	internal unsafe static LineReaderRoot* ConstructLineReaderRoot(LineReaderRoot* root, ILineReader target)
+	{
+		global::System.IntPtr intPtr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(target);
+		*(int*)root = intPtr.ToInt32();
+		return root;
+	}
+
+	[SecurityCritical]
+	[global::System.Diagnostics.DebuggerStepThrough]
+	internal unsafe static void DestroyLineReaderRoot(LineReaderRoot* root)
+	{
+		global::System.IntPtr intPtr = new global::System.IntPtr(*(int*)root);
+		global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)intPtr;
+		gCHandle.Free();
+		*(int*)root = 0;
+	}
+
 	[SecuritySafeCritical]
 	internal unsafe static ILineReader GetLineReader(LineReaderRoot* root)
 	{
