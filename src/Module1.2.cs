@@ -44,6 +44,7 @@ internal partial class Module1
 		uint num;
 		uint num2;
 		int num3;
+		uint slot = (uint)sizeof(void*);
 		delegate*<void> addedEntry = null;
 		if (func == null)
 		{
@@ -57,19 +58,19 @@ internal partial class Module1
 				{
 					ptr2 = (void**)DecodePointer(*__ponexitbegin_e);
 					ptr = (void**)DecodePointer(*__ponexitend_e);
-					// Byte distance between list start and end; each slot is 4 bytes, so num3 >> 2
-					// is the number of entries in use.
+					// Byte distance between list start and end; each slot is one pointer wide, so
+					// num3 / slot is the number of entries in use.
 					num3 = (int)((byte*)ptr - (byte*)ptr2);
 					// The list is full when the used count reaches capacity. With a capacity of 0
 					// the unsigned subtraction wraps to uint.MaxValue, so no growth happens.
-					if (*__pexit_list_size - 1U < (uint)(num3 >> 2))
+					if (*__pexit_list_size - 1U < (uint)num3 / slot)
 					{
 						try
 						{
-							// Grows the byte size by at most 2048 bytes. For example, 32 slots is
-							// 128 bytes and becomes 256 bytes; 1000 slots is 4000 bytes and
-							// becomes 6048.
-							num = *__pexit_list_size * 4;
+							// Grows the byte size by at most 2048 bytes. For example, with 8-byte
+							// slots, 32 slots is 256 bytes and becomes 512 bytes; 1000 slots is
+							// 8000 bytes and becomes 10048.
+							num = *__pexit_list_size * slot;
 							if (num < 2048U)
 							{
 								num2 = num;
@@ -85,12 +86,12 @@ internal partial class Module1
 							void* pointer = Marshal.ReAllocHGlobal(pv, cb).ToPointer();
 							ptr = (void**)((byte*)pointer + num3);
 							ptr2 = (void**)pointer;
-							// Slot capacity grows by the same amount as the byte size: at most 512
-							// slots, which is 2048 bytes divided by 4.
+							// Slot capacity grows by the same amount as the byte size: at most 2048
+							// bytes divided by the slot width.
 							num = *__pexit_list_size;
-							if (512U < num)
+							if (2048U / slot < num)
 							{
-								num2 = 512U;
+								num2 = 2048U / slot;
 							}
 							else
 							{
@@ -100,10 +101,9 @@ internal partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							// When the larger growth fails, a smaller step is tried: the new size
-							// is 8 bytes beyond the current size, while the recorded capacity
-							// grows by 4 slots.
-							IntPtr cb2 = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+							// When the larger growth fails, a smaller step is tried: the block and
+							// the recorded capacity grow by 4 slots.
+							IntPtr cb2 = new IntPtr((int)((*__pexit_list_size + 4) * slot));
 							IntPtr pv2 = new IntPtr((void*)ptr2);
 							void* pointer2 = Marshal.ReAllocHGlobal(pv2, cb2).ToPointer();
 							ptr = (void**)((byte*)pointer2 + ((byte*)ptr - (byte*)ptr2));
@@ -112,8 +112,8 @@ internal partial class Module1
 						}
 					}
 					*ptr = func;
-					// Advances by one 4-byte slot, which assumes pointers are 32 bits wide.
-					ptr = (void**)((byte*)ptr + 4);
+					// Advances by one slot.
+					ptr = (void**)((byte*)ptr + slot);
 					addedEntry = func;
 					*__ponexitbegin_e = (void**)EncodePointer((void*)ptr2);
 					*__ponexitend_e = (void**)EncodePointer((void*)ptr);
@@ -137,8 +137,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Allocates 128 bytes, which holds 32 slots of 4 bytes, and stores the pointer encoded, with
-	/// begin equal to end for an empty list. Returns 1 only when cdj() returns true.
+	/// Allocates 32 pointer-wide slots and stores the pointer encoded, with begin equal to end for
+	/// an empty list. Returns 1 only when cdj() returns true.
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
@@ -148,7 +148,7 @@ internal partial class Module1
 		int result = 0;
 		if (cdj() == flag)
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			IntPtr intPtr = Marshal.AllocHGlobal(32 * sizeof(void*));
 			bsr = (void**)EncodePointer(intPtr.ToPointer());
 			bss = bsr;
 			bsq = 32u;
@@ -168,7 +168,7 @@ internal partial class Module1
 		bool flag = true;
 		if (cdj() == flag)
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			IntPtr intPtr = Marshal.AllocHGlobal(32 * sizeof(void*));
 			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
