@@ -14,17 +14,17 @@ public unsafe class BridgeTests : ILogger, IFastReaderCallback, ILineReader, IAd
     private readonly List<string> calls = new List<string>();
     private byte[] line;
 
-    public void OnReceivedMessage(ILogger.eSeverityLevel evSeverityLevel, string strMessage) => calls.Add((int)evSeverityLevel + " " + strMessage);
-    public void OnStartLine(CIDRSRect rcLinePosition) => calls.Add("line " + rcLinePosition.Right);
-    public void OnEndLine() => calls.Add("end line");
-    public void OnStartWord(CIDRSRect rcWordPosition) => calls.Add("word " + rcWordPosition.Bottom);
-    public void OnEndWord() => calls.Add("end word");
-    public void OnReadTextElement(string strValue, uint uiStatus, CIDRSRect rcPosition, uint ui32Attributes) => calls.Add($"text {strValue} {uiStatus} {rcPosition.Left} {ui32Attributes}");
-    public void OnReadAlternativeTextElement(string strValue, uint uiStatus) => calls.Add($"alternative {strValue} {uiStatus}");
-    public void OnReadBarcode(string strValue, uint uiStatus, uint uiType, CIDRSRect rcPosition) => calls.Add($"barcode {strValue} {uiStatus} {uiType} {rcPosition.Top}");
-    public byte[] GetLine(uint ui32Line, uint ui32Bytes) => line;
-    public bool RemovePixel(byte ucRed, byte ucGreen, byte ucBlue) => ucRed > ucBlue;
-    public bool RemoveBlobTest(uint uiBlobHeight, uint uiBlobWidth, uint uiBlobPixelsCount) => uiBlobPixelsCount < 3;
+    void ILogger.OnReceivedMessage(ILogger.eSeverityLevel evSeverityLevel, string strMessage) => calls.Add((int)evSeverityLevel + " " + strMessage);
+    void IFastReaderCallback.OnStartLine(CIDRSRect rcLinePosition) => calls.Add("line " + rcLinePosition.Right);
+    void IFastReaderCallback.OnEndLine() => calls.Add("end line");
+    void IFastReaderCallback.OnStartWord(CIDRSRect rcWordPosition) => calls.Add("word " + rcWordPosition.Bottom);
+    void IFastReaderCallback.OnEndWord() => calls.Add("end word");
+    void IFastReaderCallback.OnReadTextElement(string strValue, uint uiStatus, CIDRSRect rcPosition, uint ui32Attributes) => calls.Add($"text {strValue} {uiStatus} {rcPosition.Left} {ui32Attributes}");
+    void IFastReaderCallback.OnReadAlternativeTextElement(string strValue, uint uiStatus) => calls.Add($"alternative {strValue} {uiStatus}");
+    void IFastReaderCallback.OnReadBarcode(string strValue, uint uiStatus, uint uiType, CIDRSRect rcPosition) => calls.Add($"barcode {strValue} {uiStatus} {uiType} {rcPosition.Top}");
+    byte[] ILineReader.GetLine(uint ui32Line, uint ui32Bytes) => line;
+    bool IAdvancedBinarizeCallback.RemovePixel(byte ucRed, byte ucGreen, byte ucBlue) => ucRed > ucBlue;
+    bool IAdvancedDespeckleCallback.RemoveBlobTest(uint uiBlobHeight, uint uiBlobWidth, uint uiBlobPixelsCount) => uiBlobPixelsCount < 3;
 
     [Fact]
     public void NativeLoggerCallReachesTheManagedLogger()
