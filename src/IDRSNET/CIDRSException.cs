@@ -74,9 +74,11 @@ namespace IDRSNET
 			m_strSrcFile = strSrcFile;
 			m_iSrcLine = iSrcLine;
 			m_ecErCode = ecErCode;
-			// argIDRSExceptionInner is dereferenced by the copy constructor, so passing null
-			// throws NullReferenceException.
-			m_pobjIDRSExceptionInner = new CIDRSException(argIDRSExceptionInner);
+			// A null inner leaves the chain empty, as the copy constructor does.
+			if (argIDRSExceptionInner != null)
+			{
+				m_pobjIDRSExceptionInner = new CIDRSException(argIDRSExceptionInner);
+			}
 		}
 
 		public CIDRSException(string strSrcFile, int iSrcLine, ErrorCode ecErCode) : base(CIDRSException.m_strMessage)
