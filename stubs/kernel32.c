@@ -1,4 +1,4 @@
-/* Stand-in for the two Windows KERNEL32 calls that Module1.2.cs makes, EncodePointer and
+/* Stand-in for the two Windows KERNEL32 calls that Module1.ExitList.cs makes, EncodePointer and
  * DecodePointer; IDRSNET.dll.config sends DllImport("KERNEL32.dll") here under Mono. A pointer is
  * encoded with a secret of this process, drawn when the library loads: XOR with the secret, then a
  * rotation by the secret's low bits. DecodePointer undoes both. */
