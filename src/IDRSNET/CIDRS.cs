@@ -1,5 +1,4 @@
 using System;
-using Microsoft.VisualC;
 using System.Runtime.ExceptionServices;
 
 namespace IDRSNET {

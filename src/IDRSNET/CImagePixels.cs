@@ -1,5 +1,4 @@
 using IDRS;
-using Microsoft.VisualC;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
