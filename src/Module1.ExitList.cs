@@ -37,85 +37,84 @@ internal partial class Module1
 	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e,
 		void*** __ponexitbegin_e)
 	{
-		bool flag = true;
-		void** ptr;
-		void** ptr2;
-		uint num;
-		uint num2;
-		int num3;
+		void** end;
+		void** begin;
+		uint size;
+		uint growth;
+		int usedBytes;
 		uint slot = (uint)sizeof(void*);
 		delegate*<void> addedEntry = null;
 		if (func == null)
 		{
 			return -1;
 		}
-		if (cdh() == flag)
+		if (cdh())
 		{
 			try
 			{
 				try
 				{
-					ptr2 = (void**)DecodePointer(*__ponexitbegin_e);
-					ptr = (void**)DecodePointer(*__ponexitend_e);
+					begin = (void**)DecodePointer(*__ponexitbegin_e);
+					end = (void**)DecodePointer(*__ponexitend_e);
 					// Byte distance between list start and end; each slot is one pointer wide, so
-					// num3 / slot is the number of entries in use.
-					num3 = (int)((byte*)ptr - (byte*)ptr2);
+					// usedBytes / slot is the number of entries in use.
+					usedBytes = (int)((byte*)end - (byte*)begin);
 					// The list is full when the used count reaches capacity. With a capacity of 0
 					// the unsigned subtraction wraps to uint.MaxValue, so no growth happens.
-					if (*__pexit_list_size - 1U < (uint)num3 / slot)
+					if (*__pexit_list_size - 1U < (uint)usedBytes / slot)
 					{
 						try
 						{
 							// Grows the byte size by at most 2048 bytes. For example, with 8-byte
 							// slots, 32 slots is 256 bytes and becomes 512 bytes; 1000 slots is
 							// 8000 bytes and becomes 10048.
-							num = *__pexit_list_size * slot;
-							if (num < 2048U)
+							size = *__pexit_list_size * slot;
+							if (size < 2048U)
 							{
-								num2 = num;
+								growth = size;
 							}
 							else
 							{
-								num2 = 2048U;
+								growth = 2048U;
 							}
 							// Reallocation may move the block, so the end pointer is rebuilt from
 							// the saved byte offset rather than reused.
-							IntPtr cb = new IntPtr((int)(num + num2));
-							IntPtr pv = new IntPtr((void*)ptr2);
+							IntPtr cb = new IntPtr((int)(size + growth));
+							IntPtr pv = new IntPtr(begin);
 							void* pointer = Marshal.ReAllocHGlobal(pv, cb).ToPointer();
-							ptr = (void**)((byte*)pointer + num3);
-							ptr2 = (void**)pointer;
+							end = (void**)((byte*)pointer + usedBytes);
+							begin = (void**)pointer;
 							// Slot capacity grows by the same amount as the byte size: at most 2048
 							// bytes divided by the slot width.
-							num = *__pexit_list_size;
-							if (2048U / slot < num)
+							size = *__pexit_list_size;
+							if (2048U / slot < size)
 							{
-								num2 = 2048U / slot;
+								growth = 2048U / slot;
 							}
 							else
 							{
-								num2 = num;
+								growth = size;
 							}
-							*__pexit_list_size = num + num2;
+							*__pexit_list_size = size + growth;
 						}
 						catch (OutOfMemoryException)
 						{
 							// When the larger growth fails, a smaller step is tried: the block and
 							// the recorded capacity grow by 4 slots.
 							IntPtr cb2 = new IntPtr((int)((*__pexit_list_size + 4) * slot));
-							IntPtr pv2 = new IntPtr((void*)ptr2);
+							IntPtr pv2 = new IntPtr(begin);
 							void* pointer2 = Marshal.ReAllocHGlobal(pv2, cb2).ToPointer();
-							ptr = (void**)((byte*)pointer2 + ((byte*)ptr - (byte*)ptr2));
-							ptr2 = (void**)pointer2;
+							end = (void**)((byte*)pointer2 + ((byte*)end - (byte*)begin));
+							begin = (void**)pointer2;
 							*__pexit_list_size = *__pexit_list_size + 4;
 						}
 					}
-					*ptr = func;
+					*end = func;
 					// Advances by one slot.
-					ptr = (void**)((byte*)ptr + slot);
+					end = (void**)((byte*)end + slot);
 					addedEntry = func;
-					*__ponexitbegin_e = (void**)EncodePointer((void*)ptr2);
-					*__ponexitend_e = (void**)EncodePointer((void*)ptr);
+					*__ponexitbegin_e = (void**)EncodePointer(begin);
+					*__ponexitend_e = (void**)EncodePointer(end);
 				}
 				catch (OutOfMemoryException)
 				{
@@ -143,9 +142,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (cdj() == flag)
+		if (cdj())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(32 * sizeof(void*));
 			bsr = (void**)EncodePointer(intPtr.ToPointer());
@@ -164,8 +162,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (cdj() == flag)
+		if (cdj())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(32 * sizeof(void*));
 			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
