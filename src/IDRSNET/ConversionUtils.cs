@@ -15,35 +15,27 @@ namespace IDRSNET
 		/// </summary>
 		public static unsafe string ConvertIdrsCWstrToString(ushort* strValue)
 		{
-			string result;
 			if (strValue == null)
 			{
-				result = null;
-				return result;
+				return null;
 			}
-			IntPtr ptr = new IntPtr((void*)strValue);
-			return Marshal.PtrToStringUni(ptr);
+			return Marshal.PtrToStringUni(new IntPtr(strValue));
 		}
 
 		public static unsafe string ConvertIdrsCstrToString(sbyte* strValue)
 		{
-			string result;
 			if (strValue == null)
 			{
-				result = null;
-				return result;
+				return null;
 			}
-			IntPtr ptr = new IntPtr((void*)strValue);
-			return Marshal.PtrToStringAnsi(ptr);
+			return Marshal.PtrToStringAnsi(new IntPtr(strValue));
 		}
 
 		public static unsafe CIDRSRect ConvertIdrsRect(IDRS_RECT* pRectangle)
 		{
-			CIDRSRect result;
 			if (pRectangle == null)
 			{
-				result = null;
-				return result;
+				return null;
 			}
 			return new CIDRSRect(pRectangle);
 		}
@@ -54,17 +46,17 @@ namespace IDRSNET
 		/// </summary>
 		public static uint GetEnumeratorCount<T>(IEnumerable<T> argEnum)
 		{
-			uint num = 0U;
+			uint count = 0U;
 			IEnumerator<T> enumerator = argEnum.GetEnumerator();
 			if (enumerator.MoveNext())
 			{
 				do
 				{
-					num += 1U;
+					count += 1U;
 				}
 				while (enumerator.MoveNext());
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
@@ -72,8 +64,7 @@ namespace IDRSNET
 		/// </summary>
 		public static bool ConvertIdrsBool(int bBoolean)
 		{
-			bool result = bBoolean == 1;
-			return result;
+			return bBoolean == 1;
 		}
 
 		public static eBarcodeDirection ConvertIdrsOrientation(uint uiOrientation)
@@ -144,31 +135,22 @@ namespace IDRSNET
 		/// </summary>
 		public unsafe static CIDRSBarcodeAdvancedParameters ConvertToBarcodeAdvancedParameters(IDRS_BARCODE_ADVANCED_PARAMETERS* argBarcodeAdvancedParams)
 		{
-			int num;
-			if (*(int*)((byte*)argBarcodeAdvancedParams + 12) == 0)
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			bool bDetectPartialBarcodes = num != 0;
-			uint num2 = *((byte*)argBarcodeAdvancedParams + 8);
+			bool bDetectPartialBarcodes = *(int*)((byte*)argBarcodeAdvancedParams + 12) != 0;
+			uint uiOrientation = *((byte*)argBarcodeAdvancedParams + 8);
 			eBarcodeDirection eBarcodeDirection = eBarcodeDirection.None;
-			if ((num2 & 1U) != 0U)
+			if ((uiOrientation & 1U) != 0U)
 			{
 				eBarcodeDirection = eBarcodeDirection.LeftToRight;
 			}
-			if ((num2 & 2U) != 0U)
+			if ((uiOrientation & 2U) != 0U)
 			{
 				eBarcodeDirection |= eBarcodeDirection.RightToLeft;
 			}
-			if ((num2 & 4U) != 0U)
+			if ((uiOrientation & 4U) != 0U)
 			{
 				eBarcodeDirection |= eBarcodeDirection.TopToBottom;
 			}
-			if ((num2 & 8U) != 0U)
+			if ((uiOrientation & 8U) != 0U)
 			{
 				eBarcodeDirection |= eBarcodeDirection.BottomToTop;
 			}
