@@ -976,17 +976,17 @@ internal partial class Module1
 	{
 		// The line reader root sits eight bytes into the native helper.
 		byte[] line = GetLineReader((LineReaderRoot*)((byte*)helper + 8)).GetLine(ui32Line, ui32Bytes);
-		int num = line.Length;
+		int length = line.Length;
 		int i = 0;
 		// This guard lets the do-while loop run only when there is at least one byte. For example,
 		// a 3-byte line writes offsets 0, 1 and 2.
-		if (0 < num)
+		if (0 < length)
 		{
 			do
 			{
-				*(byte*)(i + (byte*)pvLine) = line[i];
+				*(i + (byte*)pvLine) = line[i];
 			}
-			while (++i < num);
+			while (++i < length);
 		}
 	}
 

@@ -29,7 +29,7 @@ namespace IDRSNET
             }
             set
             {
-                Module1.chq(m_pUnmanagedObject, (IDRS.IDRS_BARCODE_TYPE)((int)value));
+                Module1.chq(m_pUnmanagedObject, (IDRS.IDRS_BARCODE_TYPE)value);
             }
         }
 
@@ -53,22 +53,21 @@ namespace IDRSNET
         {
             get
             {
-                eBarcodeDirection eBarcodeDirection;
-                uint num = Module1.cht(m_pUnmanagedObject);
-                eBarcodeDirection = eBarcodeDirection.None;
-                if ((num & 1U) != 0U)
+                uint uiOrientation = Module1.cht(m_pUnmanagedObject);
+                eBarcodeDirection eBarcodeDirection = eBarcodeDirection.None;
+                if ((uiOrientation & 1U) != 0U)
                 {
                     eBarcodeDirection = eBarcodeDirection.LeftToRight;
                 }
-                if ((num & 2U) != 0U)
+                if ((uiOrientation & 2U) != 0U)
                 {
                     eBarcodeDirection |= eBarcodeDirection.RightToLeft;
                 }
-                if ((num & 4U) != 0U)
+                if ((uiOrientation & 4U) != 0U)
                 {
                     eBarcodeDirection |= eBarcodeDirection.TopToBottom;
                 }
-                if ((num & 8U) != 0U)
+                if ((uiOrientation & 8U) != 0U)
                 {
                     eBarcodeDirection |= eBarcodeDirection.BottomToTop;
                 }

@@ -54,16 +54,15 @@ namespace IDRSNET {
         /// array still allocates. A null array throws.
         /// </summary>
         private unsafe byte* ConvertToByteBuffer(byte[] xPixels) {
-            int num;
-            int num2 = xPixels.Length;
-            byte* ptr = (byte*)Module1.@new((uint)num2);
-            num = 0;
-            if (0 < num2) {
+            int length = xPixels.Length;
+            byte* ptr = (byte*)Module1.@new((uint)length);
+            int i = 0;
+            if (0 < length) {
                 do {
-                    *(ptr + num) = xPixels[num];
-                    num = num + 1;
+                    *(ptr + i) = xPixels[i];
+                    i = i + 1;
                 }
-                while (num < num2);
+                while (i < length);
             }
             return ptr;
         }
