@@ -59,8 +59,8 @@ namespace IDRSNET
 			bool result;
 			if (argOther != null && GetType() == argOther.GetType())
 			{
-				CIDRSColor cidrscolor = (CIDRSColor)argOther;
-				result = (m_bBlue == cidrscolor.m_bBlue && m_bGreen == cidrscolor.m_bGreen && m_bRed == cidrscolor.m_bRed);
+				CIDRSColor other = (CIDRSColor)argOther;
+				result = (m_bBlue == other.m_bBlue && m_bGreen == other.m_bGreen && m_bRed == other.m_bRed);
 			}
 			else
 			{

@@ -40,8 +40,8 @@ namespace IDRSNET {
         public override bool Equals(object argOther) {
             bool result;
             if (argOther != null && GetType() == argOther.GetType()) {
-                CIDRSImageSize cidrsimageSize = (CIDRSImageSize)argOther;
-                result = (m_uiWidth == cidrsimageSize.m_uiWidth && m_uiHeight == cidrsimageSize.m_uiHeight && m_uiByteWidth == cidrsimageSize.m_uiByteWidth && m_uiImageSize == cidrsimageSize.m_uiImageSize);
+                CIDRSImageSize other = (CIDRSImageSize)argOther;
+                result = (m_uiWidth == other.m_uiWidth && m_uiHeight == other.m_uiHeight && m_uiByteWidth == other.m_uiByteWidth && m_uiImageSize == other.m_uiImageSize);
             } else {
                 result = false;
             }

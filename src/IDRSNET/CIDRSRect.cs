@@ -81,8 +81,8 @@ namespace IDRSNET
 			bool result;
 			if (argOther != null && GetType() == argOther.GetType())
 			{
-				CIDRSRect cidrsrect = (CIDRSRect)argOther;
-				result = (m_iTop == cidrsrect.m_iTop && m_iLeft == cidrsrect.m_iLeft && m_iBottom == cidrsrect.m_iBottom && m_iRight == cidrsrect.m_iRight);
+				CIDRSRect other = (CIDRSRect)argOther;
+				result = (m_iTop == other.m_iTop && m_iLeft == other.m_iLeft && m_iBottom == other.m_iBottom && m_iRight == other.m_iRight);
 			}
 			else
 			{
